@@ -72,6 +72,7 @@ public class MenuManager : MonoBehaviour {
     //if click on a car choose it 
     public void CarClikced()
     {
+        num = PlayerPrefs.GetInt("Coins");
         if (this.gameObject.name == "Car1")
         {
             PlayerPrefs.SetString("Car", "Car1");

@@ -22,8 +22,6 @@ public class SuperSonicOfferWallLorromex : MonoBehaviour
     void Start()
     {
         CoinsCount = GameObject.FindGameObjectWithTag("CoinsCount");
-        // Coins is read only once. Each credit writes this cached value back, so the saved total
-        // becomes the value read here plus the rewards.
         num = PlayerPrefs.GetInt("Coins");
     }
 
@@ -50,7 +48,7 @@ public class SuperSonicOfferWallLorromex : MonoBehaviour
             string credits = dict["credits"].ToString();
             // Each credit adds a flat 20 coins whatever amount is credited. For example, 100
             // becomes 120, which is saved and shown.
-            num += 20;
+            num = PlayerPrefs.GetInt("Coins") + 20;
             PlayerPrefs.SetInt("Coins", num);
             CoinsCount.GetComponent<UnityEngine.UI.Text>().text = num.ToString();
             credit = false;

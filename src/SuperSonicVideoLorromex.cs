@@ -17,7 +17,6 @@ public class SuperSonicVideoLorromex : MonoBehaviour
     void Start()
     {
         CoinsCount = GameObject.FindGameObjectWithTag("CoinsCount");
-        // Coins is read only once. Rewards add to this cached value and write it back.
         num = PlayerPrefs.GetInt("Coins");
     }
 
@@ -46,7 +45,7 @@ public class SuperSonicVideoLorromex : MonoBehaviour
         int rewardAmount = ssp.getRewardAmount();
         // This handler has no single-use flag, so each reward callback pays. The payment is a flat
         // 5 coins rather than the placement's reward amount, so 100 becomes 105.
-        num += 5;
+        num = PlayerPrefs.GetInt("Coins") + 5;
         PlayerPrefs.SetInt("Coins", num);
         CoinsCount.GetComponent<UnityEngine.UI.Text>().text = num.ToString();
     }
