@@ -25,8 +25,7 @@ public class CarSpec : MonoBehaviour {
 	string CarName;
 	float Factor;
 	/// <summary>
-	/// Defaults are written on each instance's first Start, so values saved earlier are replaced
-	/// whenever this component is created.
+	/// Defaults are written on the first Start while none are saved yet, so values saved earlier stay.
 	/// </summary>
 	bool FirstTime = true;
 
@@ -34,13 +33,13 @@ public class CarSpec : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 
-		if (FirstTime)
+		if (FirstTime && !PlayerPrefs.HasKey("Car1WheelSizeFactor"))
 		{
 			init();
 		}
 		// Every path below starts with CarName, so the car's root object must be named exactly
 		// like the saved value, for example "Car1".
-		CarName = PlayerPrefs.GetString("Car");
+		CarName = PlayerPrefs.GetString("Car", "Car1");
 		Factor = PlayerPrefs.GetFloat(CarName +"WheelSizeFactor");
 
 		// GameObject.Find finds only active objects. An inactive hub or wheel leaves its reference
@@ -147,10 +146,10 @@ public class CarSpec : MonoBehaviour {
 		PlayerPrefs.SetFloat("Car3FrontSuspension", 0.17f);
 		PlayerPrefs.SetFloat("Car3BackSuspension", 0.17f);
 
-		PlayerPrefs.SetFloat("Car3WheelsSizeRadios", 0.3f);
-		PlayerPrefs.SetFloat("Car3WheelsLocalScale", 1f);
-		PlayerPrefs.SetFloat("Car3FrontSuspension", 0.17f);
-		PlayerPrefs.SetFloat("Car3BackSuspension", 0.17f);
+		PlayerPrefs.SetFloat("Car4WheelsSizeRadios", 0.3f);
+		PlayerPrefs.SetFloat("Car4WheelsLocalScale", 1f);
+		PlayerPrefs.SetFloat("Car4FrontSuspension", 0.17f);
+		PlayerPrefs.SetFloat("Car4BackSuspension", 0.17f);
 			
 		
 		FirstTime = false;

@@ -35,7 +35,7 @@ public class CarsManager : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        CarName = PlayerPrefs.GetString("Car");
+        CarName = PlayerPrefs.GetString("Car", "Car1");
         // The prefab must sit in a Resources folder under the saved name. Instantiate adds
         // "(Clone)" to the copy's name, and every Find path below depends on that suffix.
         CarInstance = Instantiate(Resources.Load(CarName, typeof(GameObject))) as GameObject;
@@ -60,14 +60,14 @@ public class CarsManager : MonoBehaviour
 
 
         // Keys are the car name plus a suffix, e.g. "Car2FrontSuspension". Both front wheels share
-        // one value and both rear wheels another. A missing key reads as 0.
-        FL_Component.suspensionDistance = PlayerPrefs.GetFloat(PlayerPrefs.GetString("Car") + "FrontSuspension");
-        FR_Component.suspensionDistance = PlayerPrefs.GetFloat(PlayerPrefs.GetString("Car") + "FrontSuspension");
-        BL_Component.suspensionDistance = PlayerPrefs.GetFloat(PlayerPrefs.GetString("Car") + "BackSuspension");
-        BR_Component.suspensionDistance = PlayerPrefs.GetFloat(PlayerPrefs.GetString("Car") + "BackSuspension");
+        // one value and both rear wheels another. A missing key reads as CarSpec's default.
+        FL_Component.suspensionDistance = PlayerPrefs.GetFloat(CarName + "FrontSuspension", 0.17f);
+        FR_Component.suspensionDistance = PlayerPrefs.GetFloat(CarName + "FrontSuspension", 0.17f);
+        BL_Component.suspensionDistance = PlayerPrefs.GetFloat(CarName + "BackSuspension", 0.17f);
+        BR_Component.suspensionDistance = PlayerPrefs.GetFloat(CarName + "BackSuspension", 0.17f);
 
-        WheelRadios = PlayerPrefs.GetFloat(CarName + "WheelsSizeRadios");
-        WheelVal = PlayerPrefs.GetFloat(CarName + "WheelsLocalScale");
+        WheelRadios = PlayerPrefs.GetFloat(CarName + "WheelsSizeRadios", 0.46f);
+        WheelVal = PlayerPrefs.GetFloat(CarName + "WheelsLocalScale", 1f);
 
         FL_Component.radius = WheelRadios;
         FR_Component.radius = WheelRadios;
