@@ -30,8 +30,10 @@ public class JumpRotation : MonoBehaviour {
 
 	void FixedUpdate(){
 
-		// val is set only at the first press that finds the player body and is never refreshed, so
-		// this gate stays fixed from then on.
+		// The gate follows the car's current vertical speed.
+		if (targetRigidbody != null) {
+			val = targetRigidbody.velocity.y;
+		}
 		if (val > 10) {
 
 			if (Forward) {
