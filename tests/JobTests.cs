@@ -265,32 +265,21 @@ public class JobTests : GameTest
         Assert.True(SupersonicConfig.Instance.ClientSideCallbacks);
     }
 
-    [Fact]
-    public void RewardedVideoPaysFiveCoinsForEachReward()
+    // a rewarded video pays 5 coins for each reward, the offer wall 20 for its first credit only
+    [Theory]
+    [InlineData("SuperSonicVideoLorromex RunVideo", 110)]
+    [InlineData("SuperSonicOfferWallLorromex RunOfferWall", 120)]
+    public void AdRewardsPayCoinsOnlyWhenTheAdIsAvailable(string click, int coins)
     {
         PlayerPrefs.SetInt("Coins", 100);
         Open(22);
-        Run("click SuperSonicVideoLorromex RunVideo");
+        Run("click " + click);
         Assert.Equal(100, PlayerPrefs.GetInt("Coins"));
         Open(0);
         Open(22);
-        Run("click SuperSonicVideoLorromex RunVideo", "click SuperSonicVideoLorromex RunVideo");
-        Assert.Equal(110, PlayerPrefs.GetInt("Coins"));
-        Assert.Equal("110", Get<Text>("CoinsCount").text);
-    }
-
-    [Fact]
-    public void OfferWallPaysTwentyCoinsForTheFirstCredit()
-    {
-        PlayerPrefs.SetInt("Coins", 100);
-        Open(22);
-        Run("click SuperSonicOfferWallLorromex RunOfferWall");
-        Assert.Equal(100, PlayerPrefs.GetInt("Coins"));
-        Open(0);
-        Open(22);
-        Run("click SuperSonicOfferWallLorromex RunOfferWall", "click SuperSonicOfferWallLorromex RunOfferWall");
-        Assert.Equal(120, PlayerPrefs.GetInt("Coins"));
-        Assert.Equal("120", Get<Text>("CoinsCount").text);
+        Run("click " + click, "click " + click);
+        Assert.Equal(coins, PlayerPrefs.GetInt("Coins"));
+        Assert.Equal(coins.ToString(), Get<Text>("CoinsCount").text);
     }
 
     [Fact]
