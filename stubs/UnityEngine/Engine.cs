@@ -20,11 +20,12 @@ namespace UnityEngine
         // Every object of the loaded scene, each root followed by its children.
         public static IEnumerable<GameObject> Objects() => Roots.ToList().SelectMany(Subtree);
         static IEnumerable<GameObject> Subtree(GameObject o) => new[] { o }.Concat(o.transform.children.ToList().SelectMany(c => Subtree(c.gameObject)));
+        static List<MonoBehaviour> Behaviours(IEnumerable<GameObject> objects) => objects.SelectMany(o => o.components.OfType<MonoBehaviour>()).ToList();
 
         // Start for behaviours not yet started, then FixedUpdate, then Update; a level load asked for takes effect after.
         public static void Frame()
         {
-            var behaviours = Objects().SelectMany(o => o.components.OfType<MonoBehaviour>()).ToList();
+            var behaviours = Behaviours(Objects());
             foreach (var b in behaviours)
                 if (b.live && !b.started) { b.started = true; Call(b, "Start"); }
             foreach (var b in behaviours) if (b.live && b.started) Call(b, "FixedUpdate");
@@ -56,7 +57,7 @@ namespace UnityEngine
         // Brings each behaviour below the object in line with its activity: Awake and OnEnable, or OnDisable (and OnDestroy when unloaded).
         internal static void Refresh(GameObject o, bool unload = false)
         {
-            foreach (var b in Subtree(o).SelectMany(c => c.components.OfType<MonoBehaviour>()).ToList())
+            foreach (var b in Behaviours(Subtree(o)))
             {
                 bool on = !unload && b.gameObject.activeInHierarchy;
                 if (on && !b.awake) { b.awake = true; Call(b, "Awake"); }
