@@ -37,8 +37,8 @@ public class JumpRotation : MonoBehaviour {
 		if (val > 10) {
 
 			if (Forward) {
-				// These vectors keep growing while held: three fixed steps of Forward apply x
-				// torques of 1, 2, then 3.
+				// These vectors keep growing while held and restart on release: three fixed steps of
+				// Forward apply x torques of 1, 2, then 3.
 				Vector_Forward.x += 1;
 				targetRigidbody.AddRelativeTorque (Vector_Forward);
 				print (val);
@@ -71,6 +71,7 @@ public class JumpRotation : MonoBehaviour {
 	}
 	public void SetCarForwardOff(){
 		Forward = false;
+		Vector_Forward.x = 0;
 	}
 
 	public void SetCarBackwardOn(){
@@ -81,6 +82,7 @@ public class JumpRotation : MonoBehaviour {
 	}
 	public void SetCarBackwardOff(){
 		Backward = false;
+		Vector_Backward.x = 0;
 	}
 
 	public void SetRollRightOn(){
@@ -91,6 +93,7 @@ public class JumpRotation : MonoBehaviour {
 	}
 	public void SetCarRollRightOff(){
 		RollRight = false;
+		Vector_RollRight.z = 0;
 	}
 
 	public void SetCarRollLeftOn(){
@@ -101,5 +104,6 @@ public class JumpRotation : MonoBehaviour {
 	}
 	public void SetCarRollLeftOff(){
 		RollLeft = false;
+		Vector_RollLeft.z = 0;
 	}
 }
