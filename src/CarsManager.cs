@@ -71,8 +71,9 @@ public class CarsManager : MonoBehaviour
 
         FL_Component.radius = WheelRadios;
         FR_Component.radius = WheelRadios;
-        BL_Component.radius = WheelRadios;
-        BR_Component.radius = WheelRadios;
+        // Car4 saves its front radius, 70% of the rear one, so its rear wheels take it back.
+        BL_Component.radius = CarName == "Car4" ? WheelRadios / 0.7f : WheelRadios;
+        BR_Component.radius = CarName == "Car4" ? WheelRadios / 0.7f : WheelRadios;
 
         // X stays at 1, while Y and Z take the saved scale.
         CC_FL.transform.localScale = new Vector3(1.0f, WheelVal, WheelVal);
