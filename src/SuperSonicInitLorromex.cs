@@ -10,9 +10,9 @@ public class SuperSonicInitLorromex : MonoBehaviour
     void Start()
     {
         // The agent is started before any ad unit is initialised. All three units share the same
-        // key and id.
+        // key and this device's id.
         Supersonic.Agent.start();
-        string id = "1234raz";
+        string id = SystemInfo.deviceUniqueIdentifier;
         string key = "YOUR_APP_KEY";
 
 

@@ -1,6 +1,6 @@
 // Stand-in for the Unity engine's player loop, scene loading and services (Application, PlayerPrefs,
-// Resources, Time): the scenes are built in code by the host that registers them in Engine.Scenes;
-// preferences are kept in memory for the run.
+// Resources, SystemInfo, Time): the scenes are built in code by the host that registers them in
+// Engine.Scenes; preferences are kept in memory for the run.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -85,6 +85,12 @@ namespace UnityEngine
             }
             return true;
         }
+    }
+
+    // This machine stands for the device.
+    public static class SystemInfo
+    {
+        public static string deviceUniqueIdentifier => Environment.MachineName;
     }
 
     public static class Application
