@@ -111,6 +111,9 @@ public class JobTests : GameTest
         Assert.Equal(0.17f, Hub("Car4", "FrontRight").suspensionDistance, 3);
         Assert.Equal(0.17f, PlayerPrefs.GetFloat("Car4FrontSuspension"), 3);
         Assert.Equal(0.27f, PlayerPrefs.GetFloat("Car4BackSuspension"), 3);
+        Open(2);
+        Assert.Equal(0.35f, Hub("Car4(Clone)", "FrontLeft").radius, 3);
+        Assert.Equal(0.5f, Hub("Car4(Clone)", "RearRight").radius, 3);
     }
 
     [Fact]
@@ -192,6 +195,8 @@ public class JobTests : GameTest
         var turned = body.angularVelocity;
         Run("jump 0", "frames 3");
         Assert.Equal(turned, body.angularVelocity);
+        Run("click JumpRotation SetCarForwardOff", "click JumpRotation SetCarForwardOn", "jump 12", "frames 3");
+        Assert.Equal(2 * turned.x, body.angularVelocity.x, 3);
     }
 
     [Fact]
