@@ -14,11 +14,11 @@ public class MissionsMenu : MonoBehaviour
 	//called on enter
 	void Start () 
     {
-        int maxLevek = GameManager.getMaxLevel();
-        print("MissionsMenu.start =" + maxLevek);
+        int maxLevel = GameManager.getMaxLevel();
+        print("MissionsMenu.start =" + maxLevel);
         //for every level we finished 
         //show it as unblock
-        for (int i = 0; i <= maxLevek; i++)
+        for (int i = 0; i <= maxLevel; i++)
         {
              button= GameObject.Find("Mission " + i.ToString());
              button.transform.GetChild(1).GetComponent<Image>().enabled = false;
