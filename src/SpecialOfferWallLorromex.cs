@@ -66,7 +66,7 @@ public class SpecialOfferWallLorromex : MonoBehaviour
         PopUp.SetActive(false);
 
         int MaxLevel = PlayerPrefs.GetInt("MAX_LEVEL");
-        int CarStam = PlayerPrefs.GetInt("Car3");
+        int Car3Owned = PlayerPrefs.GetInt("Car3");
 
         bool isOfferwallAvailable = Supersonic.Agent.isOfferwallAvailable();
         if (isOfferwallAvailable)
@@ -75,17 +75,17 @@ public class SpecialOfferWallLorromex : MonoBehaviour
             // offer wall is available and Car3 is still 0.
             if (MaxLevel == 2)
             {
-                if (CarStam == 0)
+                if (Car3Owned == 0)
                     PopUp.SetActive(true);
             }
             if (MaxLevel == 5)
             {
-                if (CarStam == 0)
+                if (Car3Owned == 0)
                     PopUp.SetActive(true);
             }
             if (MaxLevel == 7 )
             {
-                if (CarStam==0)
+                if (Car3Owned==0)
                     PopUp.SetActive(true);
             }
         }
