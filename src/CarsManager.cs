@@ -22,8 +22,8 @@ public class CarsManager : MonoBehaviour
     GameObject CC_BR;
     string CarName;
     float Factor;
-    float WheelRadios;
-    float WheelVal;
+    float WheelRadius;
+    float WheelScale;
 
     GameObject N1;
     GameObject N2;
@@ -66,20 +66,20 @@ public class CarsManager : MonoBehaviour
         BL_Component.suspensionDistance = PlayerPrefs.GetFloat(CarName + "BackSuspension", 0.17f);
         BR_Component.suspensionDistance = PlayerPrefs.GetFloat(CarName + "BackSuspension", 0.17f);
 
-        WheelRadios = PlayerPrefs.GetFloat(CarName + "WheelsSizeRadios", 0.46f);
-        WheelVal = PlayerPrefs.GetFloat(CarName + "WheelsLocalScale", 1f);
+        WheelRadius = PlayerPrefs.GetFloat(CarName + "WheelsSizeRadios", 0.46f);
+        WheelScale = PlayerPrefs.GetFloat(CarName + "WheelsLocalScale", 1f);
 
-        FL_Component.radius = WheelRadios;
-        FR_Component.radius = WheelRadios;
+        FL_Component.radius = WheelRadius;
+        FR_Component.radius = WheelRadius;
         // Car4 saves its front radius, 70% of the rear one, so its rear wheels take it back.
-        BL_Component.radius = CarName == "Car4" ? WheelRadios / 0.7f : WheelRadios;
-        BR_Component.radius = CarName == "Car4" ? WheelRadios / 0.7f : WheelRadios;
+        BL_Component.radius = CarName == "Car4" ? WheelRadius / 0.7f : WheelRadius;
+        BR_Component.radius = CarName == "Car4" ? WheelRadius / 0.7f : WheelRadius;
 
         // X stays at 1, while Y and Z take the saved scale.
-        CC_FL.transform.localScale = new Vector3(1.0f, WheelVal, WheelVal);
-        CC_FR.transform.localScale = new Vector3(1.0f, WheelVal, WheelVal);
-        CC_BL.transform.localScale = new Vector3(1.0f, WheelVal, WheelVal);
-        CC_BR.transform.localScale = new Vector3(1.0f, WheelVal, WheelVal);
+        CC_FL.transform.localScale = new Vector3(1.0f, WheelScale, WheelScale);
+        CC_FR.transform.localScale = new Vector3(1.0f, WheelScale, WheelScale);
+        CC_BL.transform.localScale = new Vector3(1.0f, WheelScale, WheelScale);
+        CC_BR.transform.localScale = new Vector3(1.0f, WheelScale, WheelScale);
 
         // FindWithTag only finds active objects, so all four labels must be active when the scene
         // starts. They are all hidden first, then at most one is re-enabled.
